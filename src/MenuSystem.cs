@@ -139,6 +139,17 @@ public class MenuSystem : MonoBehaviour
 
 		NastavCoinLabel();
 
+		//bez coinu se zacne odpocitavat cas do dalsiho refillu zdarma
+		if(EncryptedPlayerPrefs.GetInt("refillSrdce")==0)
+		{
+			if(EncryptedPlayerPrefs.GetString("posledniUlozenyCas").Length==0)
+			{
+				EncryptedPlayerPrefs.SetString("posledniUlozenyCas",DateTime.Now.ToString());
+			}
+			posledniUlozenyCas=DateTime.Parse(EncryptedPlayerPrefs.GetString("posledniUlozenyCas"));
+			InvokeRepeating("PridavaniCoinu",1f,1f);
+		}
+
 
 		//pokud je nejake skore k ulozeni na sit, ale poslani na internet selhalo, posle se skore a zprava zpet na internet
 		if(EncryptedPlayerPrefs.GetString("ulozenaWall").Length>0)

@@ -559,11 +559,13 @@ public class NinjaSystem : MonoBehaviour {
 
 	public void PrehrejZvuk(AudioClip zvuk)
 	{
+		GetComponent<AudioSource>().PlayOneShot(zvuk);
 	}
 
 
 	public void PrehrejZvuk(AudioClip[] zvuk)
 	{
+		PrehrejZvuk(zvuk[UnityEngine.Random.Range(0, zvuk.Length)]);
 	}
 
 

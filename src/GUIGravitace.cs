@@ -1,0 +1,18 @@
+using UnityEngine;
+
+public class GUIGravitace : MonoBehaviour {
+
+	// Sipka na tlacitku ukazuje, kam ted pada ninja.
+	public void GravitaceNahoru () {
+		Vector3 scale = transform.localScale;
+		scale.y = Mathf.Abs (scale.y);
+		transform.localScale = scale;
+	}
+
+	public void PrehodGravitaci () {
+		// Mirrors the y scale, as Ovladani does with the ninja sprite.
+		Vector3 scale = transform.localScale;
+		scale.y *= -1;
+		transform.localScale = scale;
+	}
+}
