@@ -56,7 +56,9 @@ public static class Prikazy
 		return Simulation.ExceptionCount == 0 ? 0 : 1;
 	}
 
-	/// <summary>Registers the scenes, loads scene 0 and runs its first frame.</summary>
+	/// <summary>For tests in-process too: set the Simulation fields (after Reset), then call this.
+	/// Registers the scenes, loads scene 0 and runs its first two frames (the starts of
+	/// objects shown by other starts come in the second).</summary>
 	public static void Spust()
 	{
 		Konec = false;
@@ -64,6 +66,7 @@ public static class Prikazy
 		texty.Clear();
 		Sceny.Zaregistruj();
 		Application.LoadLevel(0);
+		Simulation.Frame();
 		Snimek();
 	}
 
@@ -97,7 +100,6 @@ public static class Prikazy
 				case "resume": Simulation.SendToAll("OnApplicationPause", false); break;
 				case "screen": Obrazovka(); return;
 				case "quit": Konec = true; return;
-				case "pos": foreach (var g in Simulation.AllObjects().Where(g => g.name.StartsWith(a1))) Simulation.Log.WriteLine("POS " + g.name + " " + (g.transform.parent != null ? g.transform.parent.name : "-") + " " + g.transform.position.x.ToString("0.000") + " " + g.transform.position.y.ToString("0.000") + " " + g.activeInHierarchy + " " + (g.GetComponent<Rigidbody2D>() != null ? g.GetComponent<Rigidbody2D>().velocity.x + "," + g.GetComponent<Rigidbody2D>().velocity.y : "")); return;
 				default: Simulation.Log.WriteLine("unknown command: " + radek); return;
 			}
 		}
@@ -181,9 +183,10 @@ public static class Prikazy
 		int tecka = cil.LastIndexOf('.');
 		string jmenoTypu = cil.Substring(0, tecka), jmenoMetody = cil.Substring(tecka + 1);
 		Type typ = new[] { typeof(Engine).Assembly, typeof(GameObject).Assembly }.SelectMany(a => a.GetTypes())
-			.First(x => x.Name == jmenoTypu || x.FullName == jmenoTypu);
+			.FirstOrDefault(x => x.Name == jmenoTypu || x.FullName == jmenoTypu);
 		int pocet = argument == null ? 0 : 1;
-		MethodInfo metoda = typ.GetMethods().First(m => m.Name == jmenoMetody && m.GetParameters().Length == pocet);
+		MethodInfo metoda = typ == null ? null : typ.GetMethods().FirstOrDefault(m => m.Name == jmenoMetody && m.GetParameters().Length == pocet);
+		if (metoda == null) throw new ArgumentException("no public method " + cil + " with " + pocet + " argument(s)");
 		Component komponenta = null;
 		if (!metoda.IsStatic)
 		{

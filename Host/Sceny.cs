@@ -212,7 +212,7 @@ public static class Sceny
 		{
 			GameObject kus = Kus(k, 0, 0);
 			kus.transform.SetParent(kousky.transform, false);
-			Box(kus, 0.04f, 0.04f);
+			Box(kus, 0.04f, 0.04f, true);
 			Telo(kus, false);
 			kus.AddComponent<NinjaKousek>();
 		}
@@ -281,7 +281,9 @@ public static class Sceny
 		P(m, "labelHighscore", h);
 		P(m, "labelCoiny", h);
 		P(m, "wallText", h);
-		Schovej(P(m, "vc_freeButton", h), "deaktivujKdyzNeniInternet", GUISchovejKdyz.AutoProvadeni.Awake).gameObject.AddComponent<Button>();
+		GameObject zdarma = P(m, "vc_freeButton", h);
+		zdarma.AddComponent<Button>();
+		Schovej(zdarma, "deaktivujKdyzNeniInternet", GUISchovejKdyz.AutoProvadeni.Awake);
 		P(m, "vc_TimeLabel", h);
 		if (VideoRewardsController.Instance) VideoRewardsController.Instance.freeButton = m.vc_freeButton;
 		for (int i = 1; i <= 5; i++)
@@ -294,6 +296,8 @@ public static class Sceny
 
 		// what GUISchovejKdyz hides or shows in the menu
 		GameObject odkazy = Ui("Store Links", h, false);
+		Tlacitko("Button iOS", odkazy.transform);
+		Tlacitko("Button Android", odkazy.transform);
 		Schovej(Tlacitko("Button Rate", h), "jeToWebPlayer", GUISchovejKdyz.AutoProvadeni.Awake, odkazy);
 		Schovej(Tlacitko("Button Leaderboard", h), "jeToIphone", GUISchovejKdyz.AutoProvadeni.Awake);
 		Schovej(Tlacitko("Button Achievements", h), "jeToIphone", GUISchovejKdyz.AutoProvadeni.Start);
@@ -451,6 +455,7 @@ public static class Sceny
 	/// (the wall beyond it stops the ninja inside the exit).</summary>
 	static Engine Uroven(float cil, bool jama, params B[] sloty)
 	{
+		Prefaby();
 		Kamera();
 		Engine e = O("Engine", 0, 0, null, "Engine").AddComponent<Engine>();
 		B[] s = new B[5];
@@ -515,11 +520,13 @@ public static class Sceny
 		go.AddComponent<Enemy>();
 	}
 
-	// Walk right to the exit. Spikes on the left, a safe-spot marker, decorations.
+	// Walk right to the exit. Spikes on the left with a ninja's remains, a safe-spot marker,
+	// decorations.
 	static void Level1()
 	{
 		Uroven(2.5f, B.SmerLevy, B.SmerPravy, B.Skok);
 		Zabij("Bodaky", -1.2f, 0.05f, 0.2f, 0.1f);
+		UnityEngine.Object.Instantiate(kousky, new Vector3(-1.4f, 0.3f, 0), Quaternion.identity);
 		MistoZachrany m = Kus("Misto Zachrany", 1.2f, 0.3f).AddComponent<MistoZachrany>();
 		m.zobraziSe = 1;
 		m.zmizi = 3;
@@ -605,11 +612,12 @@ public static class Sceny
 		Zeme("Prekazka", 1.8f, 0.5f, 0.2f, 1).AddComponent<ReagujPoZniceni>().znicitelnaVec = new[] { vec };
 	}
 
-	// A spear thrown into the catcher at 1.5 stays there as ground; above, a saw is slowed.
+	// A spear thrown in a jump sticks in the catcher above the way and stays there as ground;
+	// higher up, a saw is slowed down.
 	static void Level7()
 	{
 		Uroven(3, B.SmerPravy, B.Skok, B.Ostep).pocetStrel = 1;
-		GameObject chytac = O("Chytac Ostepu", 1.5f, 0.15f);
+		GameObject chytac = O("Chytac Ostepu", 1.5f, 0.35f);
 		Box(chytac, 0.1f, 0.3f, true);
 		chytac.AddComponent<ChytacOstepu>();
 		GameObject pila = Zabij("Pila", 0, 1.5f, 0.2f, 0.2f);

@@ -180,7 +180,8 @@ namespace UnityEngine
 			foreach (Collider2D m in moje)
 				foreach (Collider2D o in pevne)
 				{
-					if (!Prekryv(m, o, 0)) continue;
+					// A hair-thin overlap left by rounding is a touch, not a hit.
+					if (!Prekryv(m, o, -1e-4f)) continue;
 					Vector2 a, b, c, d;
 					m.Obdelnik(out a, out b);
 					o.Obdelnik(out c, out d);

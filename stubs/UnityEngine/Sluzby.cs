@@ -178,7 +178,6 @@ namespace UnityEngine
 	/// <summary>A real HTTP GET; HttpClient honours the standard http_proxy setting.</summary>
 	public class WWW
 	{
-		static HttpClient klient;
 		Task uloha;
 		string obsah = "", chyba;
 		public string url { get; private set; }
@@ -186,11 +185,11 @@ namespace UnityEngine
 		public WWW(string url)
 		{
 			this.url = url;
-			if (klient == null) klient = new HttpClient { Timeout = TimeSpan.FromSeconds(10) };
 			uloha = Task.Run(async () =>
 			{
 				try
 				{
+					using HttpClient klient = new HttpClient { Timeout = TimeSpan.FromSeconds(10) };
 					HttpResponseMessage odpoved = await klient.GetAsync(url);
 					obsah = await odpoved.Content.ReadAsStringAsync();
 					if (!odpoved.IsSuccessStatusCode) chyba = (int)odpoved.StatusCode + " " + odpoved.ReasonPhrase;
