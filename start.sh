@@ -5,8 +5,9 @@
 # commands are read from standard input, one a line.
 set -e
 cd "$(dirname "$0")"
-dotnet build Host/Host.csproj -nologo -v q >&2
-dotnet build stubs/HallOfFame/HallOfFame.csproj -nologo -v q >&2
+for projekt in Host/Host.csproj stubs/HallOfFame/HallOfFame.csproj; do
+	vystup=$(dotnet build "$projekt" -nologo -v q 2>&1) || { echo "$vystup" >&2; exit 1; }
+done
 port=${HALLOFFAME_PORT:-18642}
 mkdir -p data
 dotnet stubs/HallOfFame/bin/Debug/net10.0/HallOfFame.dll "$port" data/halloffame.txt >&2 &
