@@ -28,8 +28,9 @@ public class KonfigurujJoysticky : MonoBehaviour {
 		}
 
 		RuntimePlatform platforma = Application.platform;
-		klavesoveOvladani = platforma == RuntimePlatform.WindowsPlayer || platforma == RuntimePlatform.OSXPlayer
+		// S pripojenym gamepadem se hraje na gamepadu, ne na klavesnici.
+		klavesoveOvladani = !gamepad && !shield && (platforma == RuntimePlatform.WindowsPlayer || platforma == RuntimePlatform.OSXPlayer
 			|| platforma == RuntimePlatform.LinuxPlayer || platforma == RuntimePlatform.WindowsEditor
-			|| platforma == RuntimePlatform.OSXEditor;
+			|| platforma == RuntimePlatform.OSXEditor);
 	}
 }
