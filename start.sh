@@ -13,4 +13,5 @@ mkdir -p data
 dotnet stubs/HallOfFame/bin/Debug/net10.0/HallOfFame.dll "$port" data/halloffame.txt >&2 &
 server=$!
 trap 'kill $server 2>/dev/null' EXIT
+for i in $(seq 50); do (exec 3<>"/dev/tcp/127.0.0.1/$port") 2>/dev/null && break; sleep 0.1; done
 http_proxy=http://127.0.0.1:$port dotnet Host/bin/Debug/net10.0/Host.dll "$@"
