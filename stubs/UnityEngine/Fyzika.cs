@@ -10,7 +10,6 @@ namespace UnityEngine
 	public class PhysicsMaterial2D : Object
 	{
 		public float bounciness;
-		public float friction = 0.4f;
 		public PhysicsMaterial2D() { }
 		public PhysicsMaterial2D(string name) { this.name = name; }
 	}
@@ -83,13 +82,11 @@ namespace UnityEngine
 		public Collider2D collider;
 		public Rigidbody2D rigidbody;
 		public GameObject gameObject { get { return collider.gameObject; } }
-		public Transform transform { get { return collider.transform; } }
 	}
 
 	public struct LayerMask
 	{
 		public static int NameToLayer(string layerName) { return Array.IndexOf(Simulation.Layers, layerName); }
-		public static string LayerToName(int layer) { return Simulation.Layers[layer] ?? ""; }
 	}
 
 	public static class Physics2D

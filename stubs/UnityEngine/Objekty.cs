@@ -65,7 +65,6 @@ namespace UnityEngine
 		public int layer;
 		public Transform transform { get; private set; }
 
-		public GameObject() : this("New Game Object") { }
 		public GameObject(string name, params Type[] typy)
 		{
 			this.name = name;
@@ -190,7 +189,6 @@ namespace UnityEngine
 		}
 		public void CancelInvoke() { Simulation.volani.RemoveAll(v => v.vlastnik == this); }
 		public void CancelInvoke(string jmenoMetody) { Simulation.volani.RemoveAll(v => v.vlastnik == this && v.jmeno == jmenoMetody); }
-		public bool IsInvoking(string jmenoMetody) { return Simulation.volani.Any(v => v.vlastnik == this && v.jmeno == jmenoMetody); }
 	}
 
 	/// <summary>Position, z rotation and scale, local to the parent.</summary>
@@ -204,8 +202,6 @@ namespace UnityEngine
 
 		public Transform parent { get { return rodic; } set { SetParent(value); } }
 		public Transform root { get { return rodic == null ? this : rodic.root; } }
-		public int childCount { get { return deti.Count; } }
-		public Transform GetChild(int i) { return deti[i]; }
 		public IEnumerator GetEnumerator() { return deti.ToList().GetEnumerator(); }
 
 		public void SetParent(Transform novy) { SetParent(novy, true); }
@@ -230,7 +226,6 @@ namespace UnityEngine
 
 		/// <summary>Direct children by name, as Unity 5's FindChild.</summary>
 		public Transform FindChild(string jmeno) { return deti.FirstOrDefault(t => t.name == jmeno); }
-		public Transform Find(string jmeno) { return FindChild(jmeno); }
 
 		public Vector3 localPosition { get { return lokalniPozice; } set { lokalniPozice = value; } }
 		public Vector3 position
@@ -254,7 +249,6 @@ namespace UnityEngine
 			set { lokalniUhel = value.eulerAngles.z - (rodic == null ? 0 : rodic.rotation.eulerAngles.z); }
 		}
 		public Vector3 eulerAngles { get { return rotation.eulerAngles; } set { rotation = Quaternion.Euler(value); } }
-		public Vector3 localEulerAngles { get { return localRotation.eulerAngles; } set { localRotation = Quaternion.Euler(value); } }
 
 		/// <summary>Moves along the object's own axes.</summary>
 		public void Translate(Vector3 posun) { position += rotation * posun; }

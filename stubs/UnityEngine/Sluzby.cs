@@ -44,12 +44,10 @@ namespace UnityEngine
 		public static int touchCount { get; private set; }
 		public static float GetAxis(string axisName) { return GetAxisRaw(axisName); }
 		public static float GetAxisRaw(string axisName) { float h; return osy.TryGetValue(axisName, out h) ? h : 0f; }
-		public static bool GetButton(string buttonName) { return drzene.Contains("b:" + buttonName); }
 		public static bool GetButtonDown(string buttonName) { return dolu.Contains("b:" + buttonName); }
 		public static bool GetButtonUp(string buttonName) { return nahoru.Contains("b:" + buttonName); }
 		public static bool GetKey(KeyCode key) { return drzene.Contains("k:" + key); }
 		public static bool GetKeyDown(KeyCode key) { return dolu.Contains("k:" + key); }
-		public static bool GetKeyUp(KeyCode key) { return nahoru.Contains("k:" + key); }
 		public static bool anyKeyDown { get { return dolu.Count > 0; } }
 		public static string[] GetJoystickNames() { return joysticky.ToArray(); }
 
@@ -116,7 +114,6 @@ namespace UnityEngine
 		public static void SetInt(string key, int value) { Nastav(key, value); }
 		public static void SetFloat(string key, float value) { Nastav(key, value); }
 		public static void SetString(string key, string value) { Nastav(key, value); }
-		public static bool HasKey(string key) { return Hodnoty.ContainsKey(key); }
 		public static void DeleteKey(string key) { Hodnoty.Remove(key); Save(); }
 		public static void DeleteAll() { Hodnoty.Clear(); Save(); }
 	}
@@ -247,8 +244,6 @@ namespace UnityEngine
 	public class AudioSource : Behaviour
 	{
 		public AudioClip clip;
-		public bool loop;
-		public float volume = 1f;
 		bool hraje;
 		public bool isPlaying { get { return hraje && isActiveAndEnabled; } }
 		public void Play()
@@ -271,9 +266,7 @@ namespace UnityEngine
 		Dictionary<string, float> hodnoty = new Dictionary<string, float>();
 		HashSet<string> spoustece = new HashSet<string>();
 		public void SetTrigger(string name) { spoustece.Add(name); }
-		public void ResetTrigger(string name) { spoustece.Remove(name); }
 		public void SetFloat(string name, float value) { hodnoty[name] = value; }
-		public float GetFloat(string name) { float h; return hodnoty.TryGetValue(name, out h) ? h : 0f; }
 	}
 
 	public class Sprite : Object

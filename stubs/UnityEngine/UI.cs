@@ -11,7 +11,6 @@ namespace UnityEngine.UI
 
 	public class Image : Behaviour
 	{
-		public Sprite sprite;
 		public Color color = Color.white;
 		public float fillAmount = 1f;
 	}
