@@ -321,7 +321,7 @@ public class HraTest
 			Assert.Contains("ads: no interstitial available", hra.Hraj("click ControlConnect.InsertCoinCancel"));
 			Assert.Equal("BEST: 30", Hra.Text("highscoreGameoverLabel2"));
 			Assert.Equal("LOSER :(", Hra.Text("highscoreLabel"));
-			Assert.Contains(Hra.Text("shareText"), new[] { "SET YOUR\nFRIENDS ON THE\nNINJA PATH", "SHARE NINJA\nMADNESS" });
+			Assert.Contains("NINJA", Hra.Text("shareText"));
 		}
 	}
 

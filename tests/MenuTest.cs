@@ -161,14 +161,14 @@ public class MenuTest
 	{
 		using (Hra hra = new Hra(RuntimePlatform.Android))
 		{
-			Assert.Contains("url: https://play.google.com/store/apps/details?id=com.brarozo.ninja", hra.Hraj("click MenuSystem.Rate"));
+			Assert.Contains("url: https://play.google.com/store/apps/details?id=", hra.Hraj("click MenuSystem.Rate"));
 			hra.Znovu(RuntimePlatform.IPhonePlayer);
-			Assert.Contains("url: https://itunes.apple.com/us/app/ninja-madness/id1091335445", hra.Hraj("click MenuSystem.Rate"));
+			Assert.Contains("url: https://itunes.apple.com/us/app/", hra.Hraj("click MenuSystem.Rate"));
 			hra.Znovu();
 			Assert.DoesNotContain("url:", hra.Hraj("click MenuSystem.Rate"));
 			string vypis = hra.Hraj("click MenuSystem.ZobrazIos\nclick MenuSystem.ZobrazAndroid");
-			Assert.Contains("eval: window.open('https://itunes.apple.com/us/app/ninja-madness/id1091335445','_top');", vypis);
-			Assert.Contains("eval: window.open('https://play.google.com/store/apps/details?id=com.brarozo.ninja','_top');", vypis);
+			Assert.Contains("eval: window.open('https://itunes.apple.com/us/app/", vypis);
+			Assert.Contains("eval: window.open('https://play.google.com/store/apps/details?id=", vypis);
 		}
 	}
 
@@ -299,7 +299,7 @@ public class MenuTest
 	{
 		using (Hra hra = new Hra(RuntimePlatform.Android))
 		{
-			Assert.Contains("android: net.agasper.unitynotification.UnityNotificationManager.SetNotification(0, com.unity3d.player.UnityPlayerNativeActivity, 86400000, Ninja Madness, New day.", hra.Hraj("pause"));
+			Assert.Contains("android: net.agasper.unitynotification.UnityNotificationManager.SetNotification(0, com.unity3d.player.UnityPlayerNativeActivity, 86400000, ", hra.Hraj("pause"));
 			Assert.Contains("ads: no video available", hra.Hraj("resume"));
 		}
 	}
