@@ -321,7 +321,7 @@ public class HraTest
 			Assert.Contains("ads: no interstitial available", hra.Hraj("click ControlConnect.InsertCoinCancel"));
 			Assert.Equal("BEST: 30", Hra.Text("highscoreGameoverLabel2"));
 			Assert.Equal("LOSER :(", Hra.Text("highscoreLabel"));
-			Assert.Contains("NINJA", Hra.Text("shareText"));
+			Assert.True(Hra.Text("shareText") == "SET YOUR\nFRIENDS ON THE\nNINJA PATH" || Hra.Text("shareText").StartsWith("SHARE NINJA\n"));
 		}
 	}
 

@@ -299,7 +299,9 @@ public class MenuTest
 	{
 		using (Hra hra = new Hra(RuntimePlatform.Android))
 		{
-			Assert.Contains("android: net.agasper.unitynotification.UnityNotificationManager.SetNotification(0, com.unity3d.player.UnityPlayerNativeActivity, 86400000, ", hra.Hraj("pause"));
+			string pripominka = hra.Hraj("pause");
+			Assert.Contains("android: net.agasper.unitynotification.UnityNotificationManager.SetNotification(0, com.unity3d.player.UnityPlayerNativeActivity, 86400000, ", pripominka);
+			Assert.Contains(", New day. More training. More madness., New day. More training. More madness., 1, 1, 1, ic_launcher, ic_notification, 65793)", pripominka);
 			Assert.Contains("ads: no video available", hra.Hraj("resume"));
 		}
 	}
