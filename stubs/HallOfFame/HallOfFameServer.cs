@@ -35,11 +35,6 @@ public class HallOfFameServer
 		new Thread(Serve) { IsBackground = true }.Start();
 	}
 
-	public void Stop()
-	{
-		listener.Stop();
-	}
-
 	private void Serve()
 	{
 		while (true)

@@ -10,7 +10,6 @@ namespace UnityEngine
 	public class PhysicsMaterial2D : Object
 	{
 		public float bounciness;
-		public PhysicsMaterial2D() { }
 		public PhysicsMaterial2D(string name) { this.name = name; }
 	}
 
@@ -80,7 +79,6 @@ namespace UnityEngine
 	public class Collision2D
 	{
 		public Collider2D collider;
-		public Rigidbody2D rigidbody;
 		public GameObject gameObject { get { return collider.gameObject; } }
 	}
 
@@ -158,8 +156,8 @@ namespace UnityEngine
 						KeyValuePair<Collider2D, Collider2D> par = new KeyValuePair<Collider2D, Collider2D>(m, o);
 						if (!Prekryv(m, o, 0.002f)) { dotyky.Remove(par); continue; }
 						if (!dotyky.Add(par)) continue;
-						Posli(m, "OnCollisionEnter2D", new Collision2D { collider = o, rigidbody = o.attachedRigidbody });
-						Posli(o, "OnCollisionEnter2D", new Collision2D { collider = m, rigidbody = rb });
+						Posli(m, "OnCollisionEnter2D", new Collision2D { collider = o });
+						Posli(o, "OnCollisionEnter2D", new Collision2D { collider = m });
 					}
 			}
 			Spoustece(Kolidery());

@@ -7,7 +7,6 @@ using System.Linq;
 
 namespace UnityEngine
 {
-	[AttributeUsage(AttributeTargets.Field)] public class SerializeField : Attribute { }
 	[AttributeUsage(AttributeTargets.Field)] public class HideInInspector : Attribute { }
 	[AttributeUsage(AttributeTargets.Class, AllowMultiple = true)]
 	public class RequireComponent : Attribute
@@ -22,7 +21,6 @@ namespace UnityEngine
 		string jmeno = "";
 
 		public virtual string name { get { return jmeno; } set { jmeno = value; } }
-		public override string ToString() { return name; }
 
 		static bool JeNull(Object o) { return (object)o == null || o.zniceno; }
 		/// <summary>Unity's null: a destroyed object equals null.</summary>
@@ -133,7 +131,6 @@ namespace UnityEngine
 		public string tag { get { return gameObject.tag; } set { gameObject.tag = value; } }
 		public override string name { get { return gameObject.name; } set { gameObject.name = value; } }
 		public T GetComponent<T>() { return gameObject.GetComponent<T>(); }
-		public Component GetComponent(Type t) { return gameObject.GetComponent(t); }
 		public T[] GetComponents<T>() { return gameObject.GetComponents<T>(); }
 	}
 
@@ -182,7 +179,6 @@ namespace UnityEngine
 		{
 			foreach (Simulation.Korutina k in Simulation.korutiny) if (k.vlastnik == this) k.hotovo = true;
 		}
-		public void Invoke(string jmenoMetody, float cas) { InvokeRepeating(jmenoMetody, cas, -1f); }
 		public void InvokeRepeating(string jmenoMetody, float cas, float opakovani)
 		{
 			Simulation.volani.Add(new Simulation.Volani { vlastnik = this, jmeno = jmenoMetody, kdy = Time.time + cas, opakovani = opakovani });
@@ -242,7 +238,6 @@ namespace UnityEngine
 		}
 		public Vector3 localScale { get { return lokalniMeritko; } set { lokalniMeritko = value; } }
 		public Vector3 lossyScale { get { return rodic == null ? lokalniMeritko : Vector3.Scale(rodic.lossyScale, lokalniMeritko); } }
-		public Quaternion localRotation { get { return Quaternion.Euler(0, 0, lokalniUhel); } set { lokalniUhel = value.eulerAngles.z; } }
 		public Quaternion rotation
 		{
 			get { return Quaternion.Euler(0, 0, lokalniUhel + (rodic == null ? 0 : rodic.rotation.eulerAngles.z)); }

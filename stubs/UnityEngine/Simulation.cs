@@ -95,13 +95,6 @@ namespace UnityEngine
 			foreach (MonoBehaviour mb in Skripty()) if (mb.probuzen) Zavolej(mb, message, argument);
 		}
 
-		/// <summary>Runs frames for the given seconds of unscaled time.</summary>
-		public static void Run(float seconds)
-		{
-			int snimku = (int)Math.Round(seconds / FrameTime);
-			for (int i = 0; i < snimku && !QuitRequested; i++) Frame();
-		}
-
 		/// <summary>One frame: starts, fixed steps with physics, Update, coroutines, Invoke, then the
 		/// end of the frame (destroys, scene loads).</summary>
 		public static void Frame()
@@ -111,7 +104,6 @@ namespace UnityEngine
 			float dt = FrameTime * Time.timeScale;
 			Time.deltaTime = dt;
 			Time.cas += dt;
-			Time.unscaledTime += FrameTime;
 			Input.ZacatekSnimku();
 			SpustStarty();
 			akumulator += dt;
@@ -420,7 +412,7 @@ namespace UnityEngine
 			return go;
 		}
 
-		/// <summary>Scripts get their public and [SerializeField] fields; engine components all their
+		/// <summary>Scripts get their public fields; engine components all their
 		/// state. Lists and arrays are copied, references inside the copy point at the copies.</summary>
 		static void KopirujPole(Object zdroj, Object cil, Dictionary<Object, Object> mapa)
 		{
@@ -430,7 +422,7 @@ namespace UnityEngine
 				bool skript = typeof(MonoBehaviour).IsAssignableFrom(t) && t.Assembly != typeof(Object).Assembly;
 				foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
 				{
-					if (skript && (f.IsInitOnly || !(f.IsPublic || f.IsDefined(typeof(SerializeField), false)))) continue;
+					if (skript && (f.IsInitOnly || !f.IsPublic)) continue;
 					f.SetValue(cil, Prevod(f.GetValue(zdroj), mapa));
 				}
 			}

@@ -19,18 +19,16 @@ namespace UnityEngine
 		internal static int snimek;
 		public static float time { get { return (float)cas; } }
 		public static float deltaTime { get; internal set; }
-		public static float unscaledTime { get; internal set; }
 		public static float timeScale { get; set; }
 		public static float fixedDeltaTime { get; set; }
-		public static int frameCount { get { return snimek; } }
 		static Time() { Vynuluj(); }
 		internal static void Vynuluj()
 		{
-			cas = 0; snimek = 0; deltaTime = 0; unscaledTime = 0; timeScale = 1; fixedDeltaTime = 0.02f;
+			cas = 0; snimek = 0; deltaTime = 0; timeScale = 1; fixedDeltaTime = 0.02f;
 		}
 	}
 
-	public enum KeyCode { None, Escape, Space, Return, R, Keypad0, LeftControl, LeftAlt, LeftArrow, RightArrow, UpArrow, DownArrow }
+	public enum KeyCode { Escape, Space, Return, R, Keypad0, LeftControl, LeftAlt, LeftArrow }
 
 	/// <summary>Axes, buttons and keys whose state the host sets; Down and Up are true for the one
 	/// frame after the change.</summary>
@@ -41,7 +39,7 @@ namespace UnityEngine
 			cekaDolu = new HashSet<string>(), cekaNahoru = new HashSet<string>();
 		static string[] joysticky = new string[0];
 
-		public static int touchCount { get; private set; }
+		public static int touchCount { get; }
 		public static float GetAxis(string axisName) { return GetAxisRaw(axisName); }
 		public static float GetAxisRaw(string axisName) { float h; return osy.TryGetValue(axisName, out h) ? h : 0f; }
 		public static bool GetButtonDown(string buttonName) { return dolu.Contains("b:" + buttonName); }
@@ -55,7 +53,6 @@ namespace UnityEngine
 		public static void SetButton(string name, bool down) { Nastav("b:" + name, down); }
 		public static void SetKey(KeyCode key, bool down) { Nastav("k:" + key, down); }
 		public static void SetJoystickNames(params string[] names) { joysticky = names; }
-		public static void SetTouchCount(int count) { touchCount = count; }
 
 		static void Nastav(string klic, bool dole)
 		{
@@ -71,7 +68,7 @@ namespace UnityEngine
 		internal static void Vynuluj()
 		{
 			osy.Clear(); drzene.Clear(); dolu.Clear(); nahoru.Clear(); cekaDolu.Clear(); cekaNahoru.Clear();
-			joysticky = new string[0]; touchCount = 0;
+			joysticky = new string[0];
 		}
 	}
 
@@ -118,8 +115,8 @@ namespace UnityEngine
 		public static void DeleteAll() { Hodnoty.Clear(); Save(); }
 	}
 
-	public enum RuntimePlatform { OSXEditor = 0, OSXPlayer = 1, WindowsPlayer = 2, OSXWebPlayer = 3, WindowsWebPlayer = 5, WindowsEditor = 7, IPhonePlayer = 8, Android = 11, LinuxPlayer = 13, WebGLPlayer = 17 }
-	public enum NetworkReachability { NotReachable, ReachableViaCarrierDataNetwork, ReachableViaLocalAreaNetwork }
+	public enum RuntimePlatform { OSXEditor = 0, OSXPlayer = 1, WindowsPlayer = 2, OSXWebPlayer = 3, WindowsWebPlayer = 5, WindowsEditor = 7, IPhonePlayer = 8, Android = 11, LinuxPlayer = 13 }
+	public enum NetworkReachability { NotReachable, ReachableViaLocalAreaNetwork }
 
 	public static class Application
 	{
@@ -177,11 +174,9 @@ namespace UnityEngine
 	{
 		Task uloha;
 		string obsah = "", chyba;
-		public string url { get; private set; }
 
 		public WWW(string url)
 		{
-			this.url = url;
 			uloha = Task.Run(async () =>
 			{
 				try
@@ -216,7 +211,7 @@ namespace UnityEngine
 	}
 
 	/// <summary>No Android device: calls are written to the log.</summary>
-	public class AndroidJavaObject : IDisposable
+	public class AndroidJavaObject
 	{
 		protected string trida;
 		public AndroidJavaObject(string className, params object[] args) { trida = className; }
@@ -226,7 +221,6 @@ namespace UnityEngine
 		public void CallStatic(string methodName, params object[] args) { Zapis(methodName, args); }
 		public T CallStatic<T>(string methodName, params object[] args) { Zapis(methodName, args); return default(T); }
 		public T GetStatic<T>(string fieldName) { return default(T); }
-		public void Dispose() { }
 	}
 
 	public class AndroidJavaClass : AndroidJavaObject
@@ -236,7 +230,6 @@ namespace UnityEngine
 
 	public class AudioClip : Object
 	{
-		public AudioClip() { }
 		public AudioClip(string name) { this.name = name; }
 	}
 
@@ -271,7 +264,6 @@ namespace UnityEngine
 
 	public class Sprite : Object
 	{
-		public Sprite() { }
 		public Sprite(string name) { this.name = name; }
 	}
 

@@ -6,12 +6,10 @@ namespace UnityEngine.UI
 	public class Text : Behaviour
 	{
 		public string text = "";
-		public Color color = Color.white;
 	}
 
 	public class Image : Behaviour
 	{
-		public Color color = Color.white;
 		public float fillAmount = 1f;
 	}
 
