@@ -1,5 +1,5 @@
 using UnityEngine;
 
-// Znacka bosse: Engine podle ni zobrazi ukazatel bosse.
+//znacka bosse, Engine podle ni zobrazi ukazatel bosse
 public class Boss : MonoBehaviour {
 }

@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class GUIGravitace : MonoBehaviour {
 
-	// Sipka na tlacitku ukazuje, kam ted pada ninja.
+	// The arrow on the button shows which way the ninja is falling now.
 	public void GravitaceNahoru () {
 		Vector3 scale = transform.localScale;
 		scale.y = Mathf.Abs (scale.y);

@@ -15,7 +15,7 @@ public class KonfigurujJoysticky : MonoBehaviour {
 
 		foreach (string jmeno in Input.GetJoystickNames ()) {
 			if (string.IsNullOrEmpty (jmeno)) {
-				continue; // odpojeny ovladac ma prazdne jmeno
+				continue; // A disconnected controller has an empty name.
 			}
 			if (jmeno.Contains ("NVIDIA")) {
 				shield = true;
@@ -28,7 +28,7 @@ public class KonfigurujJoysticky : MonoBehaviour {
 		}
 
 		RuntimePlatform platforma = Application.platform;
-		// S pripojenym gamepadem se hraje na gamepadu, ne na klavesnici.
+		// With a gamepad connected, the game is played on the gamepad, not on the keyboard.
 		klavesoveOvladani = !gamepad && !shield && (platforma == RuntimePlatform.WindowsPlayer || platforma == RuntimePlatform.OSXPlayer
 			|| platforma == RuntimePlatform.LinuxPlayer || platforma == RuntimePlatform.WindowsEditor
 			|| platforma == RuntimePlatform.OSXEditor);
