@@ -4,17 +4,18 @@ using System.Collections;
 [RequireComponent (typeof (BoxCollider2D))]
 public class Zpomalovac: MonoBehaviour {
 
-	private float puvodniRychlost;
 	public float jakDlouhoZpomalovat = 1f;
 
 	/// <summary>
-	/// Objects with these tags must have LetStrely.
+	/// Objects with these tags must have LetStrely. A projectile that is already slowed is left
+	/// as it is, so its saved speed stays the one from before.
 	/// </summary>
 	void OnTriggerEnter2D (Collider2D other) {
 		if (other.tag == "OstepProps" || other.tag == "HvezdiceProps") {
 			LetStrely strela = other.gameObject.GetComponent<LetStrely> ();
-			puvodniRychlost = strela.rychlostStrely;
-			StartCoroutine (Zpomal (strela));
+			if (strela.rychlostStrely != 0.05f) {
+				StartCoroutine (Zpomal (strela));
+			}
 		}
 	}
 
@@ -23,6 +24,7 @@ public class Zpomalovac: MonoBehaviour {
 	/// speed.
 	/// </summary>
 	IEnumerator Zpomal (LetStrely letStrely) {
+		float puvodniRychlost = letStrely.rychlostStrely;
 		letStrely.rychlostStrely = 0.05f;
 		yield return new WaitForSeconds (jakDlouhoZpomalovat);
 		letStrely.rychlostStrely = puvodniRychlost;

@@ -4,13 +4,11 @@ using System.Collections;
 [RequireComponent (typeof (BoxCollider2D))]
 public class ZpomalovacPosunuVeci: MonoBehaviour {
 
-	private float puvodniRychlost;
 	public float jakDlouhoZpomalovat = 1f;
 	/// <summary>
 	/// Counts time from this object's first Update. It blocks slowing during the first 0.5 s.
 	/// </summary>
 	private float pocitadlo;
-	private ZabijNaDotek zabijNaDotek;
 
 	void Update () {
 		pocitadlo += Time.deltaTime;
@@ -18,13 +16,10 @@ public class ZpomalovacPosunuVeci: MonoBehaviour {
 
 	void OnTriggerEnter2D (Collider2D other) {
 		if (pocitadlo > 0.5f) {
-			// Reacts only to objects that have PosunVeci. Everything else passes through.
+			// Reacts only to objects that have PosunVeci. Everything else passes through, and so
+			// does an object that is already slowed, so its saved speed stays the one from before.
 			PosunVeci posunVeci = other.gameObject.GetComponent<PosunVeci> ();
-			if (posunVeci != null) {
-				if (zabijNaDotek == null) {
-					zabijNaDotek = other.gameObject.GetComponent<ZabijNaDotek> ();
-				}
-				puvodniRychlost = posunVeci.rychlostPosunu;
+			if (posunVeci != null && posunVeci.rychlostPosunu != 0.05f) {
 				StartCoroutine (Zpomal (posunVeci));
 			}
 		}
@@ -35,6 +30,8 @@ public class ZpomalovacPosunuVeci: MonoBehaviour {
 	/// its speed and its kill flag are restored.
 	/// </summary>
 	IEnumerator Zpomal (PosunVeci posunVeci) {
+		float puvodniRychlost = posunVeci.rychlostPosunu;
+		ZabijNaDotek zabijNaDotek = posunVeci.GetComponent<ZabijNaDotek> ();
 		posunVeci.rychlostPosunu = 0.05f;
 		zabijNaDotek.muzeZabijet = false;
 		yield return new WaitForSeconds (jakDlouhoZpomalovat);
