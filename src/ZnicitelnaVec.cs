@@ -23,7 +23,10 @@ public class ZnicitelnaVec: MonoBehaviour {
 
 	void OnTriggerEnter2D (Collider2D other) {
 		if (other.tag == "Hvezdice") {
-			ninjaSystem.InstancujBublinku(tr, Bublinka.TypBublinky.Zniceni, 0f);
+			// Without the NinjaSystem object (see Awake) the object still breaks, only with no bubble.
+			if (ninjaSystem != null) {
+				ninjaSystem.InstancujBublinku(tr, Bublinka.TypBublinky.Zniceni, 0f);
+			}
 			jeZnicena = true;
 			rb2D.isKinematic = false;
 			// The push always goes in the +x direction, whatever way the star was flying.
