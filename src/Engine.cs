@@ -63,11 +63,12 @@ public class Engine : MonoBehaviour {
 		}
 
 		// Without the in-game canvas, this turns on debugMode, reloads the scene and skips the
-		// rest of Awake.
+		// rest of Awake; switched off, it runs no Start or Update before the reload.
 		if (GameObject.Find("Canvas Ingame") == null) {
 			PlayerPrefs.SetInt ("debugMode", 1);
 			Application.LoadLevel ("Init");
 			Application.LoadLevel (Application.loadedLevel);
+			enabled = false;
 			return;
 		}
 

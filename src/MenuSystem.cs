@@ -131,9 +131,14 @@ public class MenuSystem : MonoBehaviour
 
 
 		//nastaveni hudby na decko
-		GameObject.Find("HUDBA").GetComponent<AudioSource>().Stop();
-		// Track 0 is used in the menu. Play switches it to 1 before loading the game.
-		GameObject.Find("HUDBA").GetComponent<Hudba>().jakaSkladba=0;
+		// Track 0 is used in the menu. Play switches it to 1 before loading the game. While the
+		// InitMenu queued in Awake is not loaded yet, there is no HUDBA, and a new one starts on 0.
+		GameObject hudba=GameObject.Find("HUDBA");
+		if(hudba!=null)
+		{
+			hudba.GetComponent<AudioSource>().Stop();
+			hudba.GetComponent<Hudba>().jakaSkladba=0;
+		}
 
 
 
@@ -258,8 +263,12 @@ public class MenuSystem : MonoBehaviour
 				}
 				else
 				{
-					// Reopening the main panel also refreshes the free-reward button state.
+					// Reopening the main panel closes the quit, free-coin and shop panels and refreshes
+					// the free-reward button state.
 					panelHlavni.SetActive(true);
+					panelQuit.SetActive(false);
+					panelFreeCoin.SetActive(false);
+					panelShopAds.SetActive(false);
 					VideoRewardsController.Instance.SetFreeButton();
 				}
 			}
@@ -528,9 +537,9 @@ public class MenuSystem : MonoBehaviour
 		}
 		if(text.Length > 0)
 		{
+			text=text.Normalize(System.Text.NormalizationForm.FormD);
 			char[] ret=new char[text.Length];
 			int add=0;
-			text=text.Normalize(System.Text.NormalizationForm.FormD);
 			for(int i=0;i<text.Length;i++)
 			{
 				char c=text[i];
