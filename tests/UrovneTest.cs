@@ -90,6 +90,9 @@ public class UrovneTest
 			Assert.Equal(-1, strela.transform.localScale.x);
 			hra.Hraj("wait 1.5");
 			Assert.Equal(0.05f, strela.rychlostStrely);
+			// a slower spear entering meanwhile leaves the first one's saved speed as it was
+			((Transform)Object.Instantiate(Hra.System.Ostep, new Vector3(1.9f, 0.17f, 0), Quaternion.identity)).GetComponent<LetStrely>().rychlostStrely = 1;
+			Object.FindObjectOfType<Strilna>().rychlostStrely = 1;
 			// each of the spear's two colliders slows it once
 			hra.Hraj("wait 2");
 			Assert.Equal(1.5f, strela.rychlostStrely);
@@ -122,10 +125,18 @@ public class UrovneTest
 			Assert.InRange(Najdi<SpriteRenderer>("Bublinka(Clone)").color.a, 0.3f, 0.7f);
 			hra.Hraj("wait 0.5");
 			Assert.False(Hra.Vidim("Bublinka(Clone)"));
+			// a crate that woke with no NinjaSystem object breaks all the same
+			Hra.System.tag = "Untagged";
+			ZnicitelnaVec druha = ((GameObject)Object.Instantiate(GameObject.Find("Bedna"), new Vector3(1, 0.1f, 0), Quaternion.identity)).GetComponent<ZnicitelnaVec>();
+			Hra.System.tag = "NinjaSystem";
+			druha.jeZnicena = false;
+			druha.GetComponent<Rigidbody2D>().velocity = Vector2.zero;
 			Assert.Contains("sound: vystrel", hra.Hraj("press Special\nrelease Special\nwait 0.1"));
 			Assert.DoesNotContain(ikony.strely, s => s.activeSelf);
 			Assert.DoesNotContain("sound: vystrel", hra.Hraj("press Special\nrelease Special\nwait 0.1"));
 			Assert.Equal(1, Pocet("Hvezdice(Clone)"));
+			hra.Hraj("wait 0.2");
+			Assert.True(druha.jeZnicena);
 		}
 	}
 
@@ -152,6 +163,11 @@ public class UrovneTest
 			hra.Hraj(Tutorial);
 			Assert.Equal("ikonaOstep(Clone)", Hra.System.ukazateleStrely.GetComponent<GUIpocetStrel>().strely.Single().name);
 			PosunVeci pila = Najdi<PosunVeci>("Pila");
+			// a second, faster saw enters the slowing zone while the first one is slowed
+			PosunVeci druha = ((GameObject)Object.Instantiate(pila.gameObject, new Vector3(0, 1.5f, 0), Quaternion.identity)).GetComponent<PosunVeci>();
+			druha.faze = 0;
+			druha.rychlostPosunu = 0.6f;
+			druha.zacatekPosunu = 0.5f;
 			hra.Hraj("wait 0.7");
 			Assert.Equal(0.3f, pila.rychlostPosunu);
 			hra.Hraj("wait 0.3");
@@ -160,6 +176,8 @@ public class UrovneTest
 			hra.Hraj("wait 1");
 			Assert.Equal(0.3f, pila.rychlostPosunu);
 			Assert.True(pila.GetComponent<ZabijNaDotek>().muzeZabijet);
+			Assert.Equal(0.05f, druha.rychlostPosunu);
+			Assert.False(druha.GetComponent<ZabijNaDotek>().muzeZabijet);
 			hra.Hraj("axis Horizontal 1\nwait 0.6\npress Jump\nwait 0.2\npress Special\nwait 0.6");
 			GameObject ostep = GameObject.Find("Ostep(Clone)");
 			Vector3 kde = ostep.transform.position;
