@@ -75,10 +75,10 @@ public class Engine : MonoBehaviour {
 		GameObject system = GameObject.FindGameObjectWithTag ("NinjaSystem");
 		ninjaSystem = system.GetComponent<NinjaSystem> ();
 		
-		GameObject naplnDalsiLevel = GameObject.Find("dalsi level");
+		GameObject dalsiLevel = GameObject.Find("dalsi level");
 		// Mirrors the level exit horizontally.
 		if (dalsiLevelVlevo) {
-			naplnDalsiLevel.transform.localScale = new Vector3(-1f, 1f, 1f);
+			dalsiLevel.transform.localScale = new Vector3(-1f, 1f, 1f);
 		}
 
 		if (pekelnyLevel) {
@@ -91,7 +91,7 @@ public class Engine : MonoBehaviour {
 				ninjaSystem.dabelPostavicka.SetActive(true);
 			}
 			// The exit object must have DalsiLevel.
-			naplnDalsiLevel.GetComponent<SpriteRenderer>().sprite = naplnDalsiLevel.GetComponent<DalsiLevel>().pekelnaTextura;
+			dalsiLevel.GetComponent<SpriteRenderer>().sprite = dalsiLevel.GetComponent<DalsiLevel>().pekelnaTextura;
 		} else {
 			ninjaSystem.progresScoreNaLevel.gameObject.SetActive (true);
 			ninjaSystem.scoreIngameLabel.gameObject.SetActive (true);
@@ -232,7 +232,7 @@ public class Engine : MonoBehaviour {
 	/// <summary>
 	/// Nic leaves the button null, so that slot does nothing.
 	/// </summary>
-	void NastavTlacitko(Tlacitka jakeTlacitko, GameObject nazevPlaceholderu) {
+	void NastavTlacitko(Tlacitka jakeTlacitko, GameObject placeholder) {
 
 		GameObject konkretniTlacitko = null;
 
@@ -316,7 +316,7 @@ public class Engine : MonoBehaviour {
 					konkretniTlacitko.SetActive(true);
 				}
 			}
-			konkretniTlacitko.transform.position = nazevPlaceholderu.transform.position;
+			konkretniTlacitko.transform.position = placeholder.transform.position;
 		}
 	}
 

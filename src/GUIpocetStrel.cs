@@ -18,24 +18,24 @@ public class GUIpocetStrel : MonoBehaviour
 
         Ovladani ovladani = GameObject.FindGameObjectWithTag("Player").GetComponent<Ovladani>();
         int maxPocetStrel = GameObject.FindGameObjectWithTag("Engine").GetComponent<Engine>().pocetStrel;
-        GameObject vnuknyStrelu = null;
+        GameObject vzorStrely = null;
         if (ovladani.muzeStriletHvezdici)
         {
-            vnuknyStrelu = hvezdice.gameObject;
+            vzorStrely = hvezdice.gameObject;
         }
         else if (ovladani.muzeStriletOstep)
         {
-            vnuknyStrelu = ostep.gameObject;
+            vzorStrely = ostep.gameObject;
         }
 
-        if (vnuknyStrelu != null)
+        if (vzorStrely != null)
         {
-            GameObject tempSrdce;
+            GameObject tempStrela;
             for (int i = 0; i < maxPocetStrel; i++)
             {
-                tempSrdce = Instantiate(vnuknyStrelu) as GameObject;
-                tempSrdce.transform.SetParent(transform);
-                strely.Add(tempSrdce);
+                tempStrela = Instantiate(vzorStrely) as GameObject;
+                tempStrela.transform.SetParent(transform);
+                strely.Add(tempStrela);
             }
         }
     }

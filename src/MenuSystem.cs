@@ -322,10 +322,10 @@ public class MenuSystem : MonoBehaviour
 		// seznamPoctuSmrti is not cleared, so it grows with each load.
 		wallText.text=string.Empty;
 		string urlText="http://halloffame.example/halloffame/messages.txt?t=";//DATE
-		DateTime vracetym = DateTime.Now;
+		DateTime ted = DateTime.Now;
 		// The current time is appended so that each request has a different URL and a cached copy
 		// of the list is not returned.
-		urlText+=vracetym.ToString();
+		urlText+=ted.ToString();
 		WWW data = new WWW(urlText);
 		yield return data;
 
@@ -390,11 +390,11 @@ public class MenuSystem : MonoBehaviour
 
 	public void Shop_4srdce()
 	{
-		Brarozo.InAppPurchase.PurchaseController clickKontrola=GameObject.Find("BrarozoInAppPurchaseController").GetComponent<Brarozo.InAppPurchase.PurchaseController>();
+		Brarozo.InAppPurchase.PurchaseController purchaseController=GameObject.Find("BrarozoInAppPurchaseController").GetComponent<Brarozo.InAppPurchase.PurchaseController>();
 		// Buy is called only when the store knows this ID. An unknown ID does nothing.
-		if(clickKontrola.GetPurchaseByID("com.brarozo.ninja.4hearts")!=null)
+		if(purchaseController.GetPurchaseByID("com.brarozo.ninja.4hearts")!=null)
 		{
-			clickKontrola.GetPurchaseByID("com.brarozo.ninja.4hearts").Buy();
+			purchaseController.GetPurchaseByID("com.brarozo.ninja.4hearts").Buy();
 		}
 		// Prices are reloaded after each purchase attempt so bought items switch to "Bought".
 		NactiInAppyGUIsKontrolou();
@@ -402,37 +402,37 @@ public class MenuSystem : MonoBehaviour
 
 	public void Shop_5srdciNoAds()
 	{
-		Brarozo.InAppPurchase.PurchaseController clickKontrola=GameObject.Find("BrarozoInAppPurchaseController").GetComponent<Brarozo.InAppPurchase.PurchaseController>();
-		if(clickKontrola.GetPurchaseByID("com.brarozo.ninja.5hearts")!=null)
+		Brarozo.InAppPurchase.PurchaseController purchaseController=GameObject.Find("BrarozoInAppPurchaseController").GetComponent<Brarozo.InAppPurchase.PurchaseController>();
+		if(purchaseController.GetPurchaseByID("com.brarozo.ninja.5hearts")!=null)
 		{
-			clickKontrola.GetPurchaseByID("com.brarozo.ninja.5hearts").Buy();
+			purchaseController.GetPurchaseByID("com.brarozo.ninja.5hearts").Buy();
 		}
 		NactiInAppyGUIsKontrolou();
 	}
 
 	public void Shop_NoAds()
 	{
-		Brarozo.InAppPurchase.PurchaseController clickKontrola=GameObject.Find("BrarozoInAppPurchaseController").GetComponent<Brarozo.InAppPurchase.PurchaseController>();
-		if(clickKontrola.GetPurchaseByID("com.brarozo.ninja.noads")!=null)
+		Brarozo.InAppPurchase.PurchaseController purchaseController=GameObject.Find("BrarozoInAppPurchaseController").GetComponent<Brarozo.InAppPurchase.PurchaseController>();
+		if(purchaseController.GetPurchaseByID("com.brarozo.ninja.noads")!=null)
 		{
-			clickKontrola.GetPurchaseByID("com.brarozo.ninja.noads").Buy();
+			purchaseController.GetPurchaseByID("com.brarozo.ninja.noads").Buy();
 		}
 		NactiInAppyGUIsKontrolou();
 	}
 
 	public void Shop_Refill()
 	{
-		Brarozo.InAppPurchase.PurchaseController clickKontrola=GameObject.Find("BrarozoInAppPurchaseController").GetComponent<Brarozo.InAppPurchase.PurchaseController>();
-		if(clickKontrola.GetPurchaseByID("com.brarozo.ninja.continue")!=null)
+		Brarozo.InAppPurchase.PurchaseController purchaseController=GameObject.Find("BrarozoInAppPurchaseController").GetComponent<Brarozo.InAppPurchase.PurchaseController>();
+		if(purchaseController.GetPurchaseByID("com.brarozo.ninja.continue")!=null)
 		{
-			clickKontrola.GetPurchaseByID("com.brarozo.ninja.continue").Buy();
+			purchaseController.GetPurchaseByID("com.brarozo.ninja.continue").Buy();
 		}
 		NactiInAppyGUIsKontrolou();
 	}
 
 	public void Shop_RefillBig()
 	{
-		Brarozo.InAppPurchase.PurchaseController clickKontrola=GameObject.Find("BrarozoInAppPurchaseController").GetComponent<Brarozo.InAppPurchase.PurchaseController>();
+		Brarozo.InAppPurchase.PurchaseController purchaseController=GameObject.Find("BrarozoInAppPurchaseController").GetComponent<Brarozo.InAppPurchase.PurchaseController>();
 		string purID="com.brarozo.ninja.continueBig";
 
 		//pokud se nepodari zakoupit consumable, je nutne tady staci proste zmenit ID consumable a appka v ios toto prebehne, pak se id opet vrati na 1
@@ -441,17 +441,17 @@ public class MenuSystem : MonoBehaviour
 		purID="com.brarozo.ninja.continuebig2";
 
 
-		if(clickKontrola.GetPurchaseByID(purID)!=null)
+		if(purchaseController.GetPurchaseByID(purID)!=null)
 		{
-			clickKontrola.GetPurchaseByID(purID).Buy();
+			purchaseController.GetPurchaseByID(purID).Buy();
 		}
 		NactiInAppyGUIsKontrolou();
 	}
 
 	public void Shop_ObnovInappy()
 	{
-		Brarozo.InAppPurchase.PurchaseController clickKontrola=GameObject.Find("BrarozoInAppPurchaseController").GetComponent<Brarozo.InAppPurchase.PurchaseController>();
-		clickKontrola.RestoreCompletedTransactions();
+		Brarozo.InAppPurchase.PurchaseController purchaseController=GameObject.Find("BrarozoInAppPurchaseController").GetComponent<Brarozo.InAppPurchase.PurchaseController>();
+		purchaseController.RestoreCompletedTransactions();
 		NactiInAppyGUIsKontrolou();
 	}
 
@@ -462,16 +462,16 @@ public class MenuSystem : MonoBehaviour
 
 	IEnumerator NactiInAppyGUI()
 	{
-		Brarozo.InAppPurchase.PurchaseController clickKontrola=GameObject.Find("BrarozoInAppPurchaseController").GetComponent<Brarozo.InAppPurchase.PurchaseController>();
+		Brarozo.InAppPurchase.PurchaseController purchaseController=GameObject.Find("BrarozoInAppPurchaseController").GetComponent<Brarozo.InAppPurchase.PurchaseController>();
 
 		//pokud je hra spustena poprve, tak je pocetZivotuNaZacatku=3. Metoda se opakuje, dokud neni isLoadedPurchase true
-		while(clickKontrola.isLoadedPurchaseItems==false)
+		while(purchaseController.isLoadedPurchaseItems==false)
 		{
 			yield return new WaitForSeconds(0.5f);
 		}
 
 		//pokud nie ani jeden purchase
-		if(clickKontrola.GetPurchases().Count==0)
+		if(purchaseController.GetPurchases().Count==0)
 		{
 			yield break;
 		}
@@ -482,9 +482,9 @@ public class MenuSystem : MonoBehaviour
 		// bought, and 5 marks both packs and the ad removal as bought.
 		if(pocetZivotuNaZacatku==3)
 		{
-			inapp1.transform.FindChild("Text Inapp 1").GetComponent<Text>().text=SmazDiakritiku(clickKontrola.GetPurchaseByID("com.brarozo.ninja.4hearts").formattedPrice);
-			inapp2.transform.FindChild("Text Inapp 2").GetComponent<Text>().text=SmazDiakritiku(clickKontrola.GetPurchaseByID("com.brarozo.ninja.5hearts").formattedPrice);
-			inapp5.transform.FindChild("Text Inapp 5").GetComponent<Text>().text=SmazDiakritiku(clickKontrola.GetPurchaseByID("com.brarozo.ninja.noads").formattedPrice);
+			inapp1.transform.FindChild("Text Inapp 1").GetComponent<Text>().text=SmazDiakritiku(purchaseController.GetPurchaseByID("com.brarozo.ninja.4hearts").formattedPrice);
+			inapp2.transform.FindChild("Text Inapp 2").GetComponent<Text>().text=SmazDiakritiku(purchaseController.GetPurchaseByID("com.brarozo.ninja.5hearts").formattedPrice);
+			inapp5.transform.FindChild("Text Inapp 5").GetComponent<Text>().text=SmazDiakritiku(purchaseController.GetPurchaseByID("com.brarozo.ninja.noads").formattedPrice);
 		}
 		else if(pocetZivotuNaZacatku==4)
 		{
@@ -494,7 +494,7 @@ public class MenuSystem : MonoBehaviour
 			//nastaveni ceny s hodnotou, pokud na labelu neni napsane "Bought" (tj. nebyla nastavene v provedene GooglePlayQuery - nemuselo se povest se pripojit k netu atd.)
 			if(cena5srdci.text!="Bought")
 			{
-					cena5srdci.text=SmazDiakritiku(clickKontrola.GetPurchaseByID("com.brarozo.ninja.5hearts").formattedPrice);	
+					cena5srdci.text=SmazDiakritiku(purchaseController.GetPurchaseByID("com.brarozo.ninja.5hearts").formattedPrice);	
 			}
 		}
 		else if(pocetZivotuNaZacatku==5)
@@ -517,10 +517,10 @@ public class MenuSystem : MonoBehaviour
 
 		// The two refill prices are set on every load because they are consumables and never show
 		// "Bought".
-		inapp3.transform.FindChild("Text Inapp 3").GetComponent<Text>().text=SmazDiakritiku(clickKontrola.GetPurchaseByID("com.brarozo.ninja.continue").formattedPrice);
+		inapp3.transform.FindChild("Text Inapp 3").GetComponent<Text>().text=SmazDiakritiku(purchaseController.GetPurchaseByID("com.brarozo.ninja.continue").formattedPrice);
 		string purID="com.brarozo.ninja.continueBig";
 		purID="com.brarozo.ninja.continuebig2";
-		inapp4.transform.FindChild("Text Inapp 4").GetComponent<Text>().text=SmazDiakritiku(clickKontrola.GetPurchaseByID(purID).formattedPrice);
+		inapp4.transform.FindChild("Text Inapp 4").GetComponent<Text>().text=SmazDiakritiku(purchaseController.GetPurchaseByID(purID).formattedPrice);
 
 	}
 
@@ -604,16 +604,16 @@ public class MenuSystem : MonoBehaviour
 	{
 		//nastaveni vetsiho mnozstvi particlu pri krveni
 		bool bloodOn=PlayerPrefs.GetInt("bloodToggle")==1?true:false;
-		foreach(ParticleSystem xx in krev)
+		foreach(ParticleSystem castice in krev)
 		{
 			if(bloodOn)
 			{
 				// With blood on, each listed system may hold 1000 particles instead of 100.
-				xx.maxParticles=1000;
+				castice.maxParticles=1000;
 			}
 			else
 			{
-				xx.maxParticles=100;
+				castice.maxParticles=100;
 			}
 		}
 	}

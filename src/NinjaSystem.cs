@@ -208,13 +208,13 @@ public class NinjaSystem : MonoBehaviour {
 	/// </summary>
 	void GenerujBaliky(int soucasnyBalik, int dalsiBalik)
 	{
-		int prevzdalitObjekty = 0;
+		int pocetPokusu = 0;
 		for (int i = soucasnyBalik; i < dalsiBalik; i++) 
 		{
-			prevzdalitObjekty++;
+			pocetPokusu++;
 			// If an index in the range is already in the list, its slot can never be filled. This
 			// cap then ends the loop with the pack incomplete.
-			if(prevzdalitObjekty>10000)
+			if(pocetPokusu>10000)
 			{
 				break;
 			}

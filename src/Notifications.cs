@@ -77,13 +77,13 @@ using UnityEngine;
 
 		public static void ClearLocalNotifications()
 		{
-			AndroidJavaClass cls_UnityPlayerNativeActivity = new AndroidJavaClass(fullClassName);
-			if (cls_UnityPlayerNativeActivity != null) 
+			AndroidJavaClass cls_UnityNotificationManager = new AndroidJavaClass(fullClassName);
+			if (cls_UnityNotificationManager != null) 
 			{
 				// Cancels ids 0 to 9 only.
 				for(int i = 0; i < 10; i++)
 				{
-					cls_UnityPlayerNativeActivity.CallStatic("CancelNotification", i);
+					cls_UnityNotificationManager.CallStatic("CancelNotification", i);
 				}
 			}
 		}
@@ -94,13 +94,13 @@ using UnityEngine;
 		
 		public static void ScheduleLocalNotificationAndroid(int id, long delay, string title, string message, Color32 bgColor, bool sound = true, bool vibrate = true, bool lights = true, string bigIcon = "")
 		{
-			AndroidJavaClass cls_UnityPlayerNativeActivity = new AndroidJavaClass(fullClassName);
-			if (cls_UnityPlayerNativeActivity != null) 
+			AndroidJavaClass cls_UnityNotificationManager = new AndroidJavaClass(fullClassName);
+			if (cls_UnityNotificationManager != null) 
 			{
 				// Packs RGB as 0xRRGGBB and drops alpha. (1,1,1) gives 65536+256+1 = 65793.
 				int intColor = (int)bgColor.r * 65536 + (int)bgColor.g * 256 + (int)bgColor.b;
 				// delay is in minutes and is sent as milliseconds: 1440 becomes 86,400,000.
-				cls_UnityPlayerNativeActivity.CallStatic("SetNotification",
+				cls_UnityNotificationManager.CallStatic("SetNotification",
 				                                         id, unityClass, delay*1000*60, title, message, message,
 				                                         (sound) ? 1 : 0, (vibrate) ? 1 : 0, (lights) ? 1 : 0, 
 				                                         "ic_launcher",
