@@ -48,7 +48,7 @@ public class DalsiLevel : MonoBehaviour {
 					ninjaSystem.score += engine.scoreZaLevel;
 				}
 				NactiDalsiLevel ();
-				GAController.Instance.logDeathEvent (Application.loadedLevelName.ToString (), ninjaSystem.jakyLevelHraju+1, 1);
+				GAController.Instance.logDeathEvent (Application.loadedLevelName, ninjaSystem.jakyLevelHraju+1, 1);
 			}
 		}
 	}

@@ -4,7 +4,7 @@ public class DontDestroy: MonoBehaviour {
 
 	void Awake () {
 		// Keeps the whole object and its children alive across scene loads.
-		DontDestroyOnLoad(transform.gameObject);
+		DontDestroyOnLoad(gameObject);
 	}
 
 }

@@ -6,6 +6,6 @@ public class GUIzobrazPopisekJednou : MonoBehaviour
 
     void Awake()
     {
-        gameObject.SetActive((PlayerPrefs.GetInt(jmenoPlayerPrefs) == 1) ? false : true);
+        gameObject.SetActive(PlayerPrefs.GetInt(jmenoPlayerPrefs) != 1);
     }
 }

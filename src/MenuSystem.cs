@@ -370,11 +370,11 @@ public class MenuSystem : MonoBehaviour
 	{
 		if(Application.platform==RuntimePlatform.Android)
 		{
-		    Application.OpenURL(PlayerPrefs.GetString("rateAndroid").ToString());
+		    Application.OpenURL(PlayerPrefs.GetString("rateAndroid"));
 		}
 		else if(Application.platform==RuntimePlatform.IPhonePlayer)
 		{
-		    Application.OpenURL(PlayerPrefs.GetString("rateIOS").ToString());        
+		    Application.OpenURL(PlayerPrefs.GetString("rateIOS"));        
 		}
 	}
 
@@ -557,13 +557,13 @@ public class MenuSystem : MonoBehaviour
 	private void NactiNastaveni()
 	{
 		// Any stored value other than 1 counts as off.
-		toggleMusic.isOn=PlayerPrefs.GetInt("musicToggle")==1?true:false;
+		toggleMusic.isOn=PlayerPrefs.GetInt("musicToggle")==1;
 		StartCoroutine(NastavHudbu());
 				
-		toggleBlood.isOn=PlayerPrefs.GetInt("bloodToggle")==1?true:false;
+		toggleBlood.isOn=PlayerPrefs.GetInt("bloodToggle")==1;
 		NastavBlood();
 		
-		toggleEveryplay.isOn=PlayerPrefs.GetInt("everyplayToggle")==1?true:false;
+		toggleEveryplay.isOn=PlayerPrefs.GetInt("everyplayToggle")==1;
 	}
 
 	public void MusicToggle()
@@ -603,7 +603,7 @@ public class MenuSystem : MonoBehaviour
 	private void NastavBlood()
 	{
 		//nastaveni vetsiho mnozstvi particlu pri krveni
-		bool bloodOn=PlayerPrefs.GetInt("bloodToggle")==1?true:false;
+		bool bloodOn=PlayerPrefs.GetInt("bloodToggle")==1;
 		foreach(ParticleSystem castice in krev)
 		{
 			if(bloodOn)

@@ -137,8 +137,8 @@ public class NinjaSystem : MonoBehaviour {
 
 		ResetParametru();
 
-		krevZapnuta = (PlayerPrefs.GetInt("bloodToggle")==1) ? true : false;
-		maleOvladani = (PlayerPrefs.GetInt("smallControlToggle")==1) ? true : false;
+		krevZapnuta = PlayerPrefs.GetInt("bloodToggle")==1;
+		maleOvladani = PlayerPrefs.GetInt("smallControlToggle")==1;
 	}
 
 

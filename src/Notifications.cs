@@ -40,9 +40,7 @@ using UnityEngine;
 				// wait until nextRewardDateTime, and only if it is not past.
 				if(stavVideUnlocku == 0)
 				{
-					int cilGlobal = 0;
-						// cilGlobal is a fresh local, so the id passed is always 0.
-						ScheduleLocalNotificationAndroid(cilGlobal++, 1*24*60, "Ninja Madness", "New day. More training. More madness.", new Color32(1, 1, 1, 1));
+					ScheduleLocalNotificationAndroid(0, 1*24*60, "Ninja Madness", "New day. More training. More madness.", new Color32(1, 1, 1, 1));
 				}
 				else if(stavVideUnlocku == 1)
 				{
@@ -50,8 +48,7 @@ using UnityEngine;
 					{
 						// The cast truncates: 90.7 minutes becomes 90.
 						casovyInterval = (long)((VideoRewardsController.Instance.nextRewardDateTime-DateTime.UtcNow)).TotalMinutes;
-						int cilGlobal = 0;
-							ScheduleLocalNotificationAndroid(cilGlobal++, casovyInterval, "Ninja Madness", text, new Color32(1, 1, 1, 1));
+						ScheduleLocalNotificationAndroid(0, casovyInterval, "Ninja Madness", text, new Color32(1, 1, 1, 1));
 					}
 				}
 				else if(stavVideUnlocku == 2)
@@ -59,14 +56,12 @@ using UnityEngine;
 					if((VideoRewardsController.Instance.nextRewardDateTime-DateTime.UtcNow).TotalMinutes >= 0)
 					{
 						casovyInterval = (long)((VideoRewardsController.Instance.nextRewardDateTime-DateTime.UtcNow)).TotalMinutes;
-						int cilGlobal = 0;
-							ScheduleLocalNotificationAndroid(cilGlobal++, casovyInterval, "Ninja Madness", text, new Color32(1, 1, 1, 1));
+						ScheduleLocalNotificationAndroid(0, casovyInterval, "Ninja Madness", text, new Color32(1, 1, 1, 1));
 					}			
 				}
 				else if(stavVideUnlocku == 3)
 				{
-					int cilGlobal = 0;
-						ScheduleLocalNotificationAndroid(cilGlobal++, 3*24*60, "Ninja Madness", "New day. More training. More madness.", new Color32(1, 1, 1, 1));
+					ScheduleLocalNotificationAndroid(0, 3*24*60, "Ninja Madness", "New day. More training. More madness.", new Color32(1, 1, 1, 1));
 
 				}
 			}else
@@ -98,7 +93,7 @@ using UnityEngine;
 			if (cls_UnityNotificationManager != null) 
 			{
 				// Packs RGB as 0xRRGGBB and drops alpha. (1,1,1) gives 65536+256+1 = 65793.
-				int intColor = (int)bgColor.r * 65536 + (int)bgColor.g * 256 + (int)bgColor.b;
+				int intColor = bgColor.r * 65536 + bgColor.g * 256 + bgColor.b;
 				// delay is in minutes and is sent as milliseconds: 1440 becomes 86,400,000.
 				cls_UnityNotificationManager.CallStatic("SetNotification",
 				                                         id, unityClass, delay*1000*60, title, message, message,

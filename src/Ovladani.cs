@@ -81,7 +81,7 @@ public class Ovladani : MonoBehaviour {
 			if (dovolSmer) {
 				// Horizontal speed is the raw input value, so at most one unit per second either
 				// way. Vertical speed is kept.
-				rb.velocity = new Vector2 (smer * 1, rb.velocity.y);
+				rb.velocity = new Vector2 (smer, rb.velocity.y);
 				ninjaAnimator.SetFloat ("Walk", Mathf.Abs (smer));
 			}
 
@@ -197,7 +197,7 @@ public class Ovladani : MonoBehaviour {
 			// The life count goes down here, once per death, because of smrtPrehrana.
 			ninjaSystem.pocetZivotu -= 1;
 			ninjaSystem.ObrazovkaPoUbraniZivotuStart ();
-			GAController.Instance.logDeathEvent(Application.loadedLevelName.ToString(), ninjaSystem.jakyLevelHraju+1, 0);
+			GAController.Instance.logDeathEvent(Application.loadedLevelName, ninjaSystem.jakyLevelHraju+1, 0);
 
 			ninjaSystem.PrehrejZvuk (audioSmrt);
 			ninjaSystem.PrehrejZvuk (audioSmrtHudba);
@@ -324,7 +324,7 @@ public class Ovladani : MonoBehaviour {
 	}
 
 	private void VrchniKolider (int stav) {
-		vrchniKolider.enabled = stav==1 ? true : false;
+		vrchniKolider.enabled = stav==1;
 	}
 
 	public void DieNinjaKousky () {

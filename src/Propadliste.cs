@@ -19,7 +19,7 @@ public class Propadliste : MonoBehaviour {
 			pocitadlo += Time.deltaTime;
 			// The sprite darkens from white to black over casDrzeni seconds. Lerp clamps the blend
 			// at black.
-			sprite.color = Color.Lerp (Color.white, Color.black, (pocitadlo * 1) / casDrzeni);
+			sprite.color = Color.Lerp (Color.white, Color.black, pocitadlo / casDrzeni);
 		}
 	}
 

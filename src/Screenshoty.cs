@@ -3,8 +3,6 @@ using System.IO;
 
 public class Screenshoty : MonoBehaviour
 {
-    public Screenshoty() { }
-
     void Update()
     {
         if (Input.GetKeyDown(KeyCode.Keypad0))
