@@ -8,9 +8,9 @@ public class DalsiLevelDvere : MonoBehaviour {
 	//Reference
 	private Transform tr;
 	private Engine engine;
-	private bool otevirejDvere = false; //Aktivuje se, jeli podm?nky pro otev?en? dve?? spln?ny
+	private bool otevirejDvere = false; //Aktivuje se, jeli podmínky pro otevření dveří splněny
 	//Design
-	private BoxCollider2D koliderDveriProOtevreni; //kolider, co spust? dve?e na otev?en?
+	private BoxCollider2D koliderDveriProOtevreni; //kolider, co spustí dveře na otevření
 	private NinjaSystem ninjaSystem;
 	private bool dvereOtevreny = false;
 
@@ -28,7 +28,7 @@ public class DalsiLevelDvere : MonoBehaviour {
 		//Najdi ninja system
 		ninjaSystem = GameObject.FindWithTag ("NinjaSystem").GetComponent<NinjaSystem>();
 
-		//Je-li to final Level, deaktivuj dve?e
+		//Je-li to final Level, deaktivuj dveře
 		if (engine.klice.Length > 0) 
 		{
 			gameObject.SetActive (true);
@@ -48,7 +48,7 @@ public class DalsiLevelDvere : MonoBehaviour {
 		}
 	}
 
-	//Zpo?d?n? otev?r?n? dve?? kv?li zvuku
+	//Zpoždění otevírání dveří kvůli zvuku
 	void OnTriggerStay2D (Collider2D other)
 	{
 		if (other.tag == "Player" && engine.pocetSebranychKlicu == engine.klice.Length && !dvereOtevreny)
@@ -62,15 +62,15 @@ public class DalsiLevelDvere : MonoBehaviour {
 
 	IEnumerator ZacniOteviratDvere ()
 	{
-		otevirejDvere = true; //Dve?e se za?na okam?it? otev?r?t
-		//Deaktivuj kolider na otev?en? dove?? pro danou stranu
+		otevirejDvere = true; //Dveře se začnou okamžitě otevírat
+		//Deaktivuj kolider na otevření dveří pro danou stranu
 		koliderDveriProOtevreni.enabled = false;
 
 		yield return new WaitForSeconds (3);
 
 		// The parent's collider turns on only after the slide ends.
 		otevirejDvere = false;
-		//Aktivuj kolider na p?echod
+		//Aktivuj kolider na přechod
 		transform.parent.GetComponent<BoxCollider2D> ().enabled = true;
 
 		dvereOtevreny = true;

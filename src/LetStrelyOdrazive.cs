@@ -31,7 +31,7 @@ public class LetStrelyOdrazive : Strileni {
 			
 		}
 
-		//Znic palici pokud je zaplem plát
+		//Znič střelu po čase, pokud je to zapnuté
 		if (znicPoCase)
 		{
 			// Removed 20 seconds after Start.
